@@ -210,7 +210,7 @@ public class SoundManager : MonoBehaviour {
 	/// <param name="ResourceName">Resource name.</param>
 	/// <param name="bLoop">If set to <c>true</c> b loop.</param>
 	/// <param name="Vol">Vol.</param>
-	public SoundBase PlaySound(string ResourceName, bool bLoop, GameObject obj, string FinishCallBackName)
+	public SoundBase PlaySound(string ResourceName, bool bLoop = false, GameObject obj = null, string FinishCallBackName = "")
 	{
 		SoundBase NewSound = new SoundBase();
 
@@ -226,7 +226,7 @@ public class SoundManager : MonoBehaviour {
 	/// <param name="LoadList">Load list.</param>
 	/// <param name="bLoop">If set to <c>true</c> b loop.</param>
 	/// <param name="Vol">Vol.</param>
-	public SoundBase PlaySound(E_SOUND eSound, bool bLoop, GameObject obj, string FinishCallBackName)
+	public SoundBase PlaySound(E_SOUND eSound, bool bLoop = false, GameObject obj = null, string FinishCallBackName = "")
 	{
 		// サウンドのロード
 		AudioSource	ResSound = new AudioSource();
