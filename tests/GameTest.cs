@@ -71,7 +71,7 @@ public abstract class GameTest : IDisposable
 	protected static void ToTitle()
 	{
 		Program.Boot();
-		Play("wait 3.5");
+		Play("wait 6.5");
 	}
 
 	protected static void ToWorldMap()
