@@ -988,12 +988,8 @@ public class GamePlayManager : MonoBehaviour {
 				
 		m_MonsterInfo.MonsterObj.MonsterHit(nHitDmg, MonsterObjManager.EHITSTATE.NORMAL, false);
 		
-		// This call and the one on the next line both subtract the hit, so every normal tap
-		// reduces monster HP by twice nHitDmg. If the first call kills the monster, the second
-		// returns true because HP is already 0.
-		SetMonsterHp(nHitDmg);
-		// After the kill the method returns, so the killing tap adds no hit count, tap count or
-		// experience.
+		// The hit is subtracted once, the same nHitDmg that MonsterHit shows. After the kill the
+		// method returns, so the killing tap adds no hit count, tap count or experience.
 		if(SetMonsterHp(nHitDmg)) return;
 		
 		//몬스터 데미지 적용
