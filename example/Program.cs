@@ -68,7 +68,7 @@ public static class Program
 					input.GetComponent<UIInput>().text = parts.Length > 2 ? parts[2] : string.Empty;
 				}
 				break;
-			case "key":
+			case "key" when parts.Length > 1 && parts[1] == "escape":
 				Engine.PressKey(KeyCode.Escape);
 				break;
 			case "show":

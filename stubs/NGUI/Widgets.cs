@@ -133,22 +133,9 @@ public class EventDelegate
 		this.methodName = methodName;
 	}
 
-	public void Execute()
-	{
-		target.SendMessage(methodName);
-	}
-
 	public static void Add(List<EventDelegate> list, EventDelegate del)
 	{
 		list.Add(del);
-	}
-
-	public static void Execute(List<EventDelegate> list)
-	{
-		foreach (EventDelegate del in list.ToArray())
-		{
-			del.Execute();
-		}
 	}
 }
 

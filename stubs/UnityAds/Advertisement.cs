@@ -20,11 +20,9 @@ namespace UnityEngine.Advertisements
 	{
 		public static ShowResult StandInResult = ShowResult.Finished;
 
-		public static bool isInitialized { get; private set; }
-
+		// There is no service to start.
 		public static void Initialize(string appId, bool testMode)
 		{
-			isInitialized = true;
 		}
 
 		public static void Show(string zoneId, ShowOptions options)

@@ -36,7 +36,7 @@ namespace UnityEngine
 
 		public override bool Equals(object other)
 		{
-			return ReferenceEquals(this, other) || (null == other && m_bDestroyed);
+			return ReferenceEquals(this, other);
 		}
 
 		public override int GetHashCode()
@@ -293,8 +293,6 @@ namespace UnityEngine
 		public Vector3 localScale = Vector3.one;
 		public Quaternion localRotation = Quaternion.identity;
 
-		public int childCount { get { return m_Children.Count; } }
-
 		public Transform parent
 		{
 			get { return m_Parent; }
@@ -319,11 +317,6 @@ namespace UnityEngine
 			}
 		}
 
-		public Transform GetChild(int index)
-		{
-			return m_Children[index];
-		}
-
 		// A direct child by name, or a path of child names joined with '/'; inactive children included.
 		public Transform FindChild(string name)
 		{
@@ -337,11 +330,6 @@ namespace UnityEngine
 				}
 			}
 			return current;
-		}
-
-		public Transform Find(string name)
-		{
-			return FindChild(name);
 		}
 
 		public IEnumerator GetEnumerator()

@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine's value types and yield instructions that the scripts in src/ use.
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -17,10 +16,6 @@ namespace UnityEngine
 			this.z = z;
 		}
 
-		public Vector3(float x, float y) : this(x, y, 0f)
-		{
-		}
-
 		public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
 		public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
 
@@ -29,30 +24,6 @@ namespace UnityEngine
 			return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
 		}
 
-		public static bool operator ==(Vector3 a, Vector3 b)
-		{
-			return a.x == b.x && a.y == b.y && a.z == b.z;
-		}
-
-		public static bool operator !=(Vector3 a, Vector3 b)
-		{
-			return !(a == b);
-		}
-
-		public override bool Equals(object other)
-		{
-			return other is Vector3 v && v == this;
-		}
-
-		public override int GetHashCode()
-		{
-			return HashCode.Combine(x, y, z);
-		}
-
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:0.0}, {1:0.0}, {2:0.0})", x, y, z);
-		}
 	}
 
 	public struct Color
@@ -68,10 +39,6 @@ namespace UnityEngine
 			this.g = g;
 			this.b = b;
 			this.a = a;
-		}
-
-		public Color(float r, float g, float b) : this(r, g, b, 1f)
-		{
 		}
 
 		public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
@@ -109,11 +76,6 @@ namespace UnityEngine
 				(float)(cx * sy * cz - sx * cy * sz),
 				(float)(cx * cy * sz - sx * sy * cz),
 				(float)(cx * cy * cz + sx * sy * sz));
-		}
-
-		public static Quaternion Euler(float x, float y, float z)
-		{
-			return Euler(new Vector3(x, y, z));
 		}
 
 		// Normalised linear interpolation along the shorter way.
