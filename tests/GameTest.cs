@@ -26,6 +26,7 @@ public abstract class GameTest : IDisposable
 	public void Dispose()
 	{
 		Console.SetOut(m_OldOut);
+		Directory.Delete(m_strSaveDir, true);
 		Assert.Equal(0, Engine.ExceptionCount);
 	}
 
