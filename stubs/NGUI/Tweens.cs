@@ -117,106 +117,109 @@ public abstract class UITweener : MonoBehaviour
 	}
 }
 
-public class TweenPosition : UITweener
+/// <summary>A tween of one kind of value: from the current value to the given one.</summary>
+public abstract class UITweener<T> : UITweener
 {
-	public Vector3 from;
-	public Vector3 to;
+	public T from;
+	public T to;
 
+	public abstract T value { get; set; }
+
+	protected abstract T Lerp(T a, T b, float fFactor);
+
+	protected override void OnUpdate(float fFactor)
+	{
+		value = Lerp(from, to, fFactor);
+	}
+
+	protected static TTween Begin<TTween>(GameObject go, float fDuration, T target) where TTween : UITweener<T>
+	{
+		TTween tween = Begin<TTween>(go, fDuration);
+		tween.from = tween.value;
+		tween.to = target;
+		return tween;
+	}
+}
+
+public class TweenPosition : UITweener<Vector3>
+{
 	public Vector3 position
 	{
 		get { return transform.localPosition; }
 		set { transform.localPosition = value; }
 	}
 
-	public Vector3 value
+	public override Vector3 value
 	{
 		get { return position; }
 		set { position = value; }
 	}
 
-	protected override void OnUpdate(float fFactor)
+	protected override Vector3 Lerp(Vector3 a, Vector3 b, float fFactor)
 	{
-		position = Vector3.Lerp(from, to, fFactor);
+		return Vector3.Lerp(a, b, fFactor);
 	}
 
 	public static TweenPosition Begin(GameObject go, float duration, Vector3 pos)
 	{
-		TweenPosition tween = Begin<TweenPosition>(go, duration);
-		tween.from = tween.position;
-		tween.to = pos;
-		return tween;
+		return Begin<TweenPosition>(go, duration, pos);
 	}
 }
 
-public class TweenScale : UITweener
+public class TweenScale : UITweener<Vector3>
 {
-	public Vector3 from = Vector3.one;
-	public Vector3 to = Vector3.one;
-
 	public Vector3 scale
 	{
 		get { return transform.localScale; }
 		set { transform.localScale = value; }
 	}
 
-	public Vector3 value
+	public override Vector3 value
 	{
 		get { return scale; }
 		set { scale = value; }
 	}
 
-	protected override void OnUpdate(float fFactor)
+	protected override Vector3 Lerp(Vector3 a, Vector3 b, float fFactor)
 	{
-		scale = Vector3.Lerp(from, to, fFactor);
+		return Vector3.Lerp(a, b, fFactor);
 	}
 
 	public static TweenScale Begin(GameObject go, float duration, Vector3 scale)
 	{
-		TweenScale tween = Begin<TweenScale>(go, duration);
-		tween.from = tween.scale;
-		tween.to = scale;
-		return tween;
+		return Begin<TweenScale>(go, duration, scale);
 	}
 }
 
-public class TweenRotation : UITweener
+public class TweenRotation : UITweener<Quaternion>
 {
-	public Quaternion from = Quaternion.identity;
-	public Quaternion to = Quaternion.identity;
-
 	public Quaternion rotation
 	{
 		get { return transform.localRotation; }
 		set { transform.localRotation = value; }
 	}
 
-	public Quaternion value
+	public override Quaternion value
 	{
 		get { return rotation; }
 		set { rotation = value; }
 	}
 
-	protected override void OnUpdate(float fFactor)
+	protected override Quaternion Lerp(Quaternion a, Quaternion b, float fFactor)
 	{
-		rotation = Quaternion.Lerp(from, to, fFactor);
+		return Quaternion.Lerp(a, b, fFactor);
 	}
 
 	public static TweenRotation Begin(GameObject go, float duration, Quaternion rot)
 	{
-		TweenRotation tween = Begin<TweenRotation>(go, duration);
-		tween.from = tween.rotation;
-		tween.to = rot;
-		return tween;
+		return Begin<TweenRotation>(go, duration, rot);
 	}
 }
 
 /// <summary>Fades the widget or panel of its object; with neither, it keeps the value itself.</summary>
-public class TweenAlpha : UITweener
+public class TweenAlpha : UITweener<float>
 {
 	private float mAlpha = 1f;
-
-	public float from = 1f;
-	public float to = 1f;
 
 	public float alpha
 	{
@@ -242,34 +245,28 @@ public class TweenAlpha : UITweener
 		}
 	}
 
-	public float value
+	public override float value
 	{
 		get { return alpha; }
 		set { alpha = value; }
 	}
 
-	protected override void OnUpdate(float fFactor)
+	protected override float Lerp(float a, float b, float fFactor)
 	{
-		alpha = from + (to - from) * fFactor;
+		return a + (b - a) * fFactor;
 	}
 
 	public static TweenAlpha Begin(GameObject go, float duration, float alpha)
 	{
-		TweenAlpha tween = Begin<TweenAlpha>(go, duration);
-		tween.from = tween.alpha;
-		tween.to = alpha;
-		return tween;
+		return Begin<TweenAlpha>(go, duration, alpha);
 	}
 }
 
-public class TweenColor : UITweener
+public class TweenColor : UITweener<Color>
 {
 	private Color mColor = Color.white;
 
-	public Color from = Color.white;
-	public Color to = Color.white;
-
-	public Color value
+	public override Color value
 	{
 		get
 		{
@@ -287,67 +284,52 @@ public class TweenColor : UITweener
 		}
 	}
 
-	protected override void OnUpdate(float fFactor)
+	protected override Color Lerp(Color a, Color b, float fFactor)
 	{
-		value = Color.Lerp(from, to, fFactor);
+		return Color.Lerp(a, b, fFactor);
 	}
 
 	public static TweenColor Begin(GameObject go, float duration, Color color)
 	{
-		TweenColor tween = Begin<TweenColor>(go, duration);
-		tween.from = tween.value;
-		tween.to = color;
-		return tween;
+		return Begin<TweenColor>(go, duration, color);
 	}
 }
 
-public class TweenWidth : UITweener
+public class TweenWidth : UITweener<int>
 {
-	public int from = 100;
-	public int to = 100;
-
-	public int value
+	public override int value
 	{
 		get { return GetComponent<UIWidget>().width; }
 		set { GetComponent<UIWidget>().width = value; }
 	}
 
-	protected override void OnUpdate(float fFactor)
+	protected override int Lerp(int a, int b, float fFactor)
 	{
-		value = (int)Math.Round(from + (to - from) * fFactor);
+		return (int)Math.Round(a + (b - a) * fFactor);
 	}
 
 	public static TweenWidth Begin(UIWidget widget, float duration, int width)
 	{
-		TweenWidth tween = Begin<TweenWidth>(widget.gameObject, duration);
-		tween.from = widget.width;
-		tween.to = width;
-		return tween;
+		return Begin<TweenWidth>(widget.gameObject, duration, width);
 	}
 }
 
-public class TweenHeight : UITweener
+public class TweenHeight : UITweener<int>
 {
-	public int from = 100;
-	public int to = 100;
-
-	public int value
+	public override int value
 	{
 		get { return GetComponent<UIWidget>().height; }
 		set { GetComponent<UIWidget>().height = value; }
 	}
 
-	protected override void OnUpdate(float fFactor)
+	protected override int Lerp(int a, int b, float fFactor)
 	{
-		value = (int)Math.Round(from + (to - from) * fFactor);
+		return (int)Math.Round(a + (b - a) * fFactor);
 	}
 
 	public static TweenHeight Begin(UIWidget widget, float duration, int height)
 	{
-		TweenHeight tween = Begin<TweenHeight>(widget.gameObject, duration);
-		tween.from = widget.height;
-		tween.to = height;
-		return tween;
+		return Begin<TweenHeight>(widget.gameObject, duration, height);
 	}
 }
 
