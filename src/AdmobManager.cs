@@ -52,6 +52,9 @@ public class AdmobManager : MonoBehaviour
 
 		// Load the interstitial with the request.
 		InterstitialFullAd.LoadAd(request);
+
+		// Unity Ads starts here, so that its videos are ready by the first show.
+		Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID", false);
 	}
 	
 	void Update () 
@@ -129,9 +132,6 @@ public class AdmobManager : MonoBehaviour
 	/// </summary>
 	public void ShowUnityAds()
 	{
-		// Initializes on every show, before the zone is shown.
-		Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID", false);
-
 		// The result arrives asynchronously, so the zone field must not change between show and
 		// callback or the reward check reads the wrong zone.
 		var options = new ShowOptions { resultCallback = HandleShowResult };

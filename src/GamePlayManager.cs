@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// 게임내용의 설정 부분을 관리하는 스크립트
@@ -367,9 +368,8 @@ public class GamePlayManager : MonoBehaviour {
 			
 			if(nTime >= 1f)
 			{
-				// Matches only if a frame lands inside this 0.02 s window. A slow frame can skip
-				// the hurry-up voice, and two fast frames can play it twice.
-				if(nTime >= 10f && nTime <= 10.02f)
+				// Matches on the one frame that crosses 10 s, whatever the frame time.
+				if(nTime <= 10f && 10f < nTime + Time.deltaTime)
 					SoundManager.GetInstance().PlaySound("v_hurry_up", false);
 				
 				// The "###.##" format drops leading zeros, so 0.5 would print as ".5". Below 1 s,
@@ -676,7 +676,7 @@ public class GamePlayManager : MonoBehaviour {
 		// Level progress is shown as a percentage with one decimal. For example, 37 of 120 exp
 		// gives a fill of 0.3083, shown as 30.8%.
 		nLvTotalValue					= m_PlayerInfo.LvBarImage.fillAmount * 100;
-		nLvTotalValue					= StringConvertUtil.ConvertFloat(nLvTotalValue.ToString("###.#"));		
+		nLvTotalValue					= StringConvertUtil.ConvertFloat(nLvTotalValue.ToString("###.#", CultureInfo.InvariantCulture));		
 		
 		m_PlayerInfo.LvBarText.text		= string.Empty + (nLvTotalValue) + "%";
 		
@@ -1294,15 +1294,13 @@ public class GamePlayManager : MonoBehaviour {
 		m_EditGame.EditLevel.text					= string.Empty + PlayerInfoManager.GetInstance().PlayerInfo.nLevel;				
 			
 		m_EditGame.EditMaxExp.text					= string.Empty + PlayerInfoManager.GetInstance().PlayerInfo.nExp;				
-		// The field named Atk in the edit panel shows and saves nFinalStage, while
-		// PlayerTableDataButtonClick loads nAtk into it.
-		m_EditGame.EditAtk.text						= string.Empty + PlayerInfoManager.GetInstance().PlayerInfo.nFinalStage;				
-		m_EditGame.EditDmg.text						= string.Empty + PlayerInfoManager.GetInstance().PlayerInfo.fDmg;				
-		m_EditGame.EditPlayTime.text				= string.Empty + m_GameOverPlayerTime;
+		m_EditGame.EditAtk.text						= string.Empty + PlayerInfoManager.GetInstance().PlayerInfo.nAtk;				
+		m_EditGame.EditDmg.text						= PlayerInfoManager.GetInstance().PlayerInfo.fDmg.ToString(CultureInfo.InvariantCulture);				
+		m_EditGame.EditPlayTime.text				= m_GameOverPlayerTime.ToString(CultureInfo.InvariantCulture);
 		m_EditGame.EditSpCount.text					= string.Empty + nSpCountMax;
 		
 		m_EditGame.OrgMaxExp.text					= string.Empty + PlayerInfoManager.GetInstance().PlayerInfo.nExp;						
-		m_EditGame.OrgAtk.text						= string.Empty + PlayerInfoManager.GetInstance().PlayerInfo.nFinalStage;						
+		m_EditGame.OrgAtk.text						= string.Empty + PlayerInfoManager.GetInstance().PlayerInfo.nAtk;						
 		m_EditGame.OrgDmg.text						= string.Empty + PlayerInfoManager.GetInstance().PlayerInfo.fDmg;						
 		m_EditGame.OrgPlayTime.text					= string.Empty + m_GameOverPlayerTime;
 		m_EditGame.OrgSpCount.text					= string.Empty + nSpCountMax;
@@ -1328,7 +1326,7 @@ public class GamePlayManager : MonoBehaviour {
 	{
 		PlayerInfoManager.GetInstance().PlayerInfo.nLevel			= StringConvertUtil.ConvertInt(m_EditGame.EditLevel.text);	
 		PlayerInfoManager.GetInstance().PlayerInfo.nExp				= StringConvertUtil.ConvertInt(m_EditGame.EditMaxExp.text);	
-		PlayerInfoManager.GetInstance().PlayerInfo.nFinalStage		= StringConvertUtil.ConvertInt(m_EditGame.EditAtk.text);	
+		PlayerInfoManager.GetInstance().PlayerInfo.nAtk				= StringConvertUtil.ConvertInt(m_EditGame.EditAtk.text);	
 		PlayerInfoManager.GetInstance().PlayerInfo.fDmg				= StringConvertUtil.ConvertFloat(m_EditGame.EditDmg.text);	
 		
 		m_GameOverPlayerTime					 					= StringConvertUtil.ConvertFloat(m_EditGame.EditPlayTime.text);
@@ -1381,7 +1379,7 @@ public class GamePlayManager : MonoBehaviour {
 		
 		m_EditGame.EditMaxExp.text	= string.Empty + PlayerInfo.nExp;
 		m_EditGame.EditAtk.text		= string.Empty + PlayerInfo.nAtk;
-		m_EditGame.EditDmg.text		= string.Empty + PlayerInfo.fDmg;	
+		m_EditGame.EditDmg.text		= PlayerInfo.fDmg.ToString(CultureInfo.InvariantCulture);	
 	}
 	
 	

@@ -66,7 +66,7 @@ public class LogoScene : GameScene {
 	void Update()
 	{
 
-		if(true == (m_TimerStart = true))
+		if(true == m_TimerStart)
 		{
 			if(m_EndTime <= Time.time)
 			{

@@ -241,14 +241,14 @@ public class MainSystem : MonoBehaviour {
 		}
 		else
 		{
-			// Without an early exit, the last matching index is returned, and a second match adds
-			// the same key again.
+			// The first matching index is cached and returned.
 			for( int i = 0; i < acEffect.Length; i++ )
 			{
 				if( acEffect[ i ].name.Equals( _strName ) )
 				{
 					mHashEffect.Add( _strName, i );
 					nIndex = i;
+					break;
 				}
 			}
 		}
@@ -335,9 +335,10 @@ public class MainSystem : MonoBehaviour {
 		}
 		else if( PlayerInfoManager.GetInstance().PlayerInfo.PlayerMaxLife == PlayerInfoManager.GetInstance().PlayerInfo.PlayerLife )
 		{
-			// The refill start time is recorded only when spending from a full stock.
+			// The refill time, m_fLifeDelay seconds from now, is recorded only when spending from a
+			// full stock.
 			m_fLifeTime = System.DateTime.Now;
-			m_fLifeTime.AddMinutes( m_fLifeDelay );
+			m_fLifeTime = m_fLifeTime.AddSeconds( m_fLifeDelay );
 		}
 		
 		// Below the maximum, life is decremented with no lower bound check.

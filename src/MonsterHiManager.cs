@@ -85,8 +85,8 @@ public class MonsterHiManager : MonoBehaviour
 		
 		AlphaInfo.fDuration = 0.2f;
 		AlphaInfo.Receiver = gameObject;
-		// Fade-in takes 0.2 seconds, then FinishAlphaEffect fades it out after a 0.4 second hold,
-		// ending at 0.8 seconds, just past the 0.7 second destroy.
+		// Fade-in takes 0.2 seconds, then FinishAlphaEffect fades it out after a 0.3 second hold,
+		// ending at 0.7 seconds, with the destroy.
 		AlphaInfo.strFinished = "FinishAlphaEffect";
 		AlphaInfo.fStartAlpha = 0.0f;
 		AlphaInfo.fEndAlpha	= 1.0f;
@@ -103,7 +103,7 @@ public class MonsterHiManager : MonoBehaviour
 	{
 		UISupporterUtil.CTweenAlphaInfo AlphaInfo = new UISupporterUtil.CTweenAlphaInfo ();
 
-		AlphaInfo.fDelay = 0.4f;
+		AlphaInfo.fDelay = 0.3f;
 		AlphaInfo.fDuration = 0.2f;
 		AlphaInfo.fStartAlpha = 1.0f;
 		AlphaInfo.fEndAlpha	= 0.0f;

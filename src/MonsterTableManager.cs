@@ -20,7 +20,7 @@ public class MonsterTableManager : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Reads each child of the root element as one monster. Tags that are not known are ignored.
+	/// Reads each element under the root element as one monster. Tags that are not known are ignored.
 	/// Any exception is logged, and entries already read stay stored.
 	/// </summary>
 	public void Load(System.IO.MemoryStream assetStream)
@@ -39,10 +39,11 @@ public class MonsterTableManager : MonoBehaviour {
 			doc.Load(rXml);
 			XmlElement root = doc.DocumentElement;
 			XmlNode parentNode = root.FirstChild;
-			// The cast needs every child of the root to be an element. A comment or text node
-			// throws and ends the load.
-			for(XmlElement xe = (XmlElement) parentNode; xe!=null; xe = (XmlElement)xe.NextSibling)
+			// A child of the root that is not an element, such as a comment, is skipped.
+			for(XmlNode xe = parentNode; xe!=null; xe = xe.NextSibling)
 			{
+				if(xe.NodeType != XmlNodeType.Element)
+					continue;
 				XmlNodeList nodeList = xe.ChildNodes;
 				CMonsterInfo cMonster = new CMonsterInfo();
 				

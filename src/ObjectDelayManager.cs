@@ -34,8 +34,8 @@ public class ObjectDelayManager :MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		// m_Time is an absolute Time.time deadline set by StartDelay or reached after
-		// FinishManager; until one of those runs nothing is hidden.
+		// m_Time is an absolute Time.time deadline set by StartDelay, which FinishManager also
+		// calls; until one of those runs nothing is hidden.
 		if (m_bStartManager && Time.time >= m_Time) 
 		{
 			if(m_DeleteObject)
@@ -118,9 +118,8 @@ public class ObjectDelayManager :MonoBehaviour
 	/// </summary>
 	private void FinishManager()
 	{
-		// m_Time is not reset here, so the hide happens after the previously set deadline; if
-		// StartDelay never ran, that is at once.
-		m_bStartManager = true;
+		// Arms the delay: the object is hidden or destroyed m_Delay seconds from now.
+		StartDelay();
 	}
 
 	/// <summary>

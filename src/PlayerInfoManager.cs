@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System;
 using System.Xml;
 using System.IO;
+using System.Globalization;
 
 
 /// <summary>
@@ -199,7 +200,7 @@ public class PlayerInfoManager : MonoBehaviour {
 		sw.WriteLine( PlayerInfo.nAtk );
 		sw.WriteLine( PlayerInfo.nFinalStage );
 		
-		sw.WriteLine( PlayerInfo.fDmg );
+		sw.WriteLine( PlayerInfo.fDmg.ToString( CultureInfo.InvariantCulture ) );
 		sw.WriteLine( PlayerInfo.GameOverTime );
 		sw.WriteLine( PlayerInfo.nReLifeTime );
 		

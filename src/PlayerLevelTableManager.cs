@@ -16,7 +16,7 @@ public class PlayerLevelTableManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Reads each child of the root as one level row. Tags that are not known are ignored, and
+	/// Reads each element under the root as one level row. Tags that are not known are ignored, and
 	/// fields left out stay at 0. A failure is logged, and the rows read up to that point are kept.
 	/// </summary>
 	public void Load(System.IO.MemoryStream assetStream)
@@ -29,9 +29,11 @@ public class PlayerLevelTableManager : MonoBehaviour {
 			doc.Load(rXml);
 			XmlElement root = doc.DocumentElement;
 			XmlNode parentNode = root.FirstChild;
-			// Every child of the root must be an element, or the cast throws and the loop stops.
-			for(XmlElement xe = (XmlElement) parentNode; xe!=null; xe = (XmlElement)xe.NextSibling)
+			// A child of the root that is not an element, such as a comment, is skipped.
+			for(XmlNode xe = parentNode; xe!=null; xe = xe.NextSibling)
 			{
+				if(xe.NodeType != XmlNodeType.Element)
+					continue;
 				XmlNodeList nodeList = xe.ChildNodes;
 				CPlayerInfo cMonster = new CPlayerInfo();
 				

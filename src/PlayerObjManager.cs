@@ -219,6 +219,7 @@ public class PlayerObjManager : MonoBehaviour
             PlayerAttackImage[i].SetActive(false);
             bPlayerAttack[i] = false;
         }
+        m_bPlayerAttack = false;
         PlayerMoveImage.gameObject.SetActive(false);
         PlayerAnimation(EMOTION.IDEL);
         // Picks a starting strike so the first strike shown differs from this random value.
@@ -650,9 +651,9 @@ public class PlayerObjManager : MonoBehaviour
             return;
 
         // Width is polled each frame during the 124 to 434 tween over 0.5 s, about 620 px per
-        // second, so at 60 fps a frame lands inside the 142 to 160 window. bShowAttack is cleared
-        // so the hits start only once.
-        if (142 <= Skill2.SkillImage.width && Skill2.SkillImage.width <= 160)
+        // second; the hits start on the first frame at 142 or wider, at any frame rate.
+        // bShowAttack is cleared so the hits start only once.
+        if (142 <= Skill2.SkillImage.width)
         {
             Skill2MonsterHit();
             Skill2.bShowAttack = false;

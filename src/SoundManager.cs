@@ -198,6 +198,7 @@ public class SoundManager : MonoBehaviour {
 				}
 
 				m_SoundList.Remove(TempSound);
+				--i;
 			}
 		}
         m_CurSoundCount = m_SoundList.Count;

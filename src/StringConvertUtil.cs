@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public class StringConvertUtil
@@ -13,8 +14,8 @@ public class StringConvertUtil
 		{
 			if(str.Length == 0)
 				return 0.0f;
-			// Parses with the current culture's number format.
-			return Convert.ToSingle(str);
+			// Tables and saves write a dot for the decimal point on every device.
+			return Convert.ToSingle(str, CultureInfo.InvariantCulture);
 		}
 		catch
 		{

@@ -125,9 +125,9 @@ public class UISupporterUtil : MonoBehaviour
     public static GameObject FindGameObjectsWithTag(string FindObjName, string tag)
     {
 
-        // Only objects tagged "ContentsRootUI" are searched, and the first one whose name matches
+        // Only objects with the given tag are searched, and the first one whose name matches
         // exactly is returned. The result is null when none match.
-        GameObject[] DestObj = GameObject.FindGameObjectsWithTag("ContentsRootUI");
+        GameObject[] DestObj = GameObject.FindGameObjectsWithTag(tag);
         for (int i = 0; i < DestObj.Length; i++)
         {
             if (DestObj[i].name == FindObjName)
@@ -870,10 +870,9 @@ public class UISupporterUtil : MonoBehaviour
         }
 
         TweenColor Tween = Obj.GetComponent<TweenColor>();
-        // Here "to" is set before Begin, and Begin is given fromColor as its target. Any change to
-        // this order changes which colour the tween ends on.
-        Tween.to = Info.ToColor;
-        TweenColor.Begin(Obj, Info.fDuration, Info.fromColor);
+        // Same order as the position helper: the start colour is set, Begin runs toward ToColor.
+        Tween.value = Info.fromColor;
+        TweenColor.Begin(Obj, Info.fDuration, Info.ToColor);
 
         Tween = Obj.GetComponent<TweenColor>();
 

@@ -149,6 +149,7 @@ public class BattleTests : GameTest
 		ToBattle(1);
 		Edit("MonsterDataRoot/DataObj1/EditInput 30");
 		Kill();
+		Assert.Equal(new Color(0f, 0f, 1f, 1f), Find("MonsterImage").GetComponent<UITexture>().color);
 		Assert.Contains("sound play v_you_win", Output);
 		Assert.Contains("sound play v_mission_completed", Output);
 		Assert.Equal("4", Text("ClearInfoRoot0/InfoRoot/InfoValue"));
@@ -210,6 +211,7 @@ public class BattleTests : GameTest
 		Assert.Equal("Oni", Text("MonsterDataRoot/DataObj0/OrgData"));
 		Play("type LevelSetInput 3", "tap PlayerDataLoadButton", "type StageSetInput 2", "tap MonsterDataLoadButton");
 		Assert.Equal("30", Find("PlayerDataRoot/DataObj0/EditInput").GetComponent<UIInput>().text);
+		Assert.Equal("20", Find("PlayerDataRoot/DataObj1/EditInput").GetComponent<UIInput>().text);
 		Assert.Equal("7", Find("PlayerDataRoot/DataObj2/EditInput").GetComponent<UIInput>().text);
 		Assert.Equal("Tengu", Text("MonsterDataRoot/DataObj0/OrgData"));
 
@@ -217,6 +219,8 @@ public class BattleTests : GameTest
 		Assert.Null(Find("EditPlayerRoot"));
 		Assert.Equal(500, Hp);
 		Assert.Equal("3", SaveLines[0]);
+		Assert.Equal(20, Player.nAtk);
+		Assert.Equal(1, Player.nFinalStage);
 		Assert.Equal(7f, Player.fDmg);
 		Assert.InRange(TimeLeft, 29f, 30f);
 	}

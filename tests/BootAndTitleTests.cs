@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using UnityEngine;
@@ -9,18 +10,24 @@ public class BootAndTitleTests : GameTest
 	[Fact]
 	public void FirstRunWritesTheSaveAndALaterRunReadsItBack()
 	{
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
 		Program.Boot();
 		Play("wait 1");
 		string[] lines = SaveLines;
 		Assert.Equal(new[] { "1", "6", "6", "0", "10", "1" }, lines[..6]);
 		Assert.Equal(9 + 3 * 3, lines.Length);
 
+		Player.fDmg = 6.5f;
+		PlayerInfoManager.GetInstance().SavePlayerInfo();
+		lines = SaveLines;
+		Assert.Equal("6.5", lines[6]);
 		lines[0] = "4";
 		WriteSave(lines);
 		Engine.Reset();
 		Program.Boot();
 		Play("wait 1");
 		Assert.Equal(4, Player.nLevel);
+		Assert.Equal(6.5f, Player.fDmg);
 	}
 
 	[Fact]
@@ -39,14 +46,19 @@ public class BootAndTitleTests : GameTest
 	}
 
 	[Fact]
-	public void TableStopsAtAnEntryThatIsNotAnElement()
+	public void TablesSkipEntriesThatAreNotElementsAndReadDotDecimalsOnAnyDevice()
 	{
 		MonsterTableManager table = new MonsterTableManager();
 		string strXml = "<monsters><monster><stage>1</stage><hp>300</hp></monster><!-- note --><monster><stage>2</stage></monster></monsters>";
 		table.Load(new MemoryStream(Encoding.UTF8.GetBytes(strXml)));
 		Assert.Equal(300, table.GetMonsterInfo(1).nHp);
-		Assert.Null(table.GetMonsterInfo(2));
-		Assert.Equal(1, table.GetMaxMapList());
+		Assert.Equal(2, table.GetMonsterInfo(2).nStage);
+		Assert.Equal(2, table.GetMaxMapList());
+
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		PlayerLevelTableManager levels = new PlayerLevelTableManager();
+		levels.Load(new MemoryStream(Encoding.UTF8.GetBytes("<ninja><row><level>1</level><dmg>5.5</dmg></row></ninja>")));
+		Assert.Equal(5.5f, levels.GetPlayerLevelInfo(1).fDmg);
 	}
 
 	[Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -11,6 +12,7 @@ using Xunit;
 public abstract class GameTest : IDisposable
 {
 	private readonly TextWriter m_OldOut = Console.Out;
+	private readonly CultureInfo m_OldCulture = CultureInfo.CurrentCulture;
 	private readonly StringWriter m_Output = new StringWriter();
 	protected readonly string m_strSaveDir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 
@@ -26,6 +28,7 @@ public abstract class GameTest : IDisposable
 	public void Dispose()
 	{
 		Console.SetOut(m_OldOut);
+		CultureInfo.CurrentCulture = m_OldCulture;
 		Directory.Delete(m_strSaveDir, true);
 		Assert.Equal(0, Engine.ExceptionCount);
 	}

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
@@ -15,6 +16,7 @@ public class WorldMapTests : GameTest
 		Assert.Equal(SceneManager.E_SCENE_STATUS.SCENE_STATUS_PLAY, SceneManager.GetInstance().m_CurScene);
 		Assert.Equal(1, WorldMapInfoManager.GetInstance().m_nSelectWorldMapStage);
 		Assert.Equal("5", SaveLines[1]);
+		Assert.InRange(MainSystem.GetInstance().GetLifeTime(), DateTime.Now.AddSeconds(595), DateTime.Now.AddSeconds(601));
 	}
 
 	[Fact]
