@@ -119,7 +119,7 @@ public class GameMapManager : MonoBehaviour {
 			{
 				// Picks one of three spawn areas, 0 to 2, since the integer max is excluded.
 				nIndex				= Random.Range( 0, 3 );
-				GameObject Sakura	= Instantiate( Map1SakuraObj ) as GameObject;
+				GameObject Sakura	= Instantiate( Map1SakuraObj );
 				// Parenting under RootObj makes vRandomPos local to the map object, and scale is
 				// reset after parenting.
 				Sakura.transform.parent			= m_MapObj1.RootObj.transform;

@@ -361,10 +361,9 @@ public class GamePlayManager : MonoBehaviour {
 		//플레이어 공격 모션 체인지, 제한 시간 체크
 		if(m_bPlayerGame)
 		{
-			float nTime = 0f;
 			// m_PlayerTime holds the absolute end time (Time.time + limit) set in
 			// ShowStateAttackEffectFinish, so this difference is the remaining seconds.
-			nTime = m_PlayerTime - Time.time;
+			float nTime = m_PlayerTime - Time.time;
 			
 			if(nTime >= 1f)
 			{
@@ -406,8 +405,6 @@ public class GamePlayManager : MonoBehaviour {
 	/// </summary>
 	private IEnumerator TimeOverStateInit()
 	{
-		UISupporterUtil.CTweenAlphaInfo AlpahInfo = new UISupporterUtil.CTweenAlphaInfo();
-		
 		m_bPlayerGame = false;
 		
 		m_PlayerInfo.PlayerObj.PlayerAnimation(PlayerObjManager.EMOTION.DIE);
@@ -659,11 +656,10 @@ public class GamePlayManager : MonoBehaviour {
 	/// </summary>
 	void SetPlayerBaseInfo()
 	{
-		PlayerLevelTableManager.CPlayerInfo Level		= new PlayerLevelTableManager.CPlayerInfo();
 		PlayerInfoManager.CPLAYERINFO PlayerDate		= PlayerInfoManager.GetInstance().PlayerInfo;
 		float nLvTotalValue								= 0f;
 		
-		Level											= TablesManager.GetInstance().m_PlayerLevelManager.GetPlayerLevelInfo(PlayerDate.nLevel);						
+		PlayerLevelTableManager.CPlayerInfo Level		= TablesManager.GetInstance().m_PlayerLevelManager.GetPlayerLevelInfo(PlayerDate.nLevel);						
 				
 		m_PlayerInfo.SpValueText.text					= string.Empty + nPlayerSp;		
 		
@@ -1051,8 +1047,7 @@ public class GamePlayManager : MonoBehaviour {
 		m_PlayerInfo.PlayerImage.spriteName		= "ninja_normal";
 		
 		//Best기록 갱신법		
-		PlayerInfoManager.CMAPINFO MapInfo 		= new PlayerInfoManager.CMAPINFO();
-		MapInfo = PlayerInfoManager.GetInstance().PlayerInfo.MapInfo[WorldMapInfoManager.GetInstance().m_nSelectWorldMapStage - 1];
+		PlayerInfoManager.CMAPINFO MapInfo = PlayerInfoManager.GetInstance().PlayerInfo.MapInfo[WorldMapInfoManager.GetInstance().m_nSelectWorldMapStage - 1];
 		
 		// A MinHitCunt of 0 means no record yet, so the first clear always sets it. nTapCount does
 		// not include the killing tap. Whether this change reaches the stored map info depends on
@@ -1090,8 +1085,7 @@ public class GamePlayManager : MonoBehaviour {
 	{
 		// fMax of 0 gives infinity or NaN, which then goes into fillAmount. This happens if a
 		// level table row has nExp 0.
-		float nFillAmount = 0f;
-		nFillAmount = fvalue/fMax;
+		float nFillAmount = fvalue/fMax;
 		
 		BarImage.fillAmount = nFillAmount;				
 	}
@@ -1117,11 +1111,7 @@ public class GamePlayManager : MonoBehaviour {
 	/// </summary>
 	void CheckPlayerLevelUp()
 	{
-		PlayerLevelTableManager.CPlayerInfo Player		= new PlayerLevelTableManager.CPlayerInfo();
-		UISupporterUtil.CTweenPositionInfo PositionInfo	= new UISupporterUtil.CTweenPositionInfo();
-		UISupporterUtil.CTweenAlphaInfo Alphainfo		= new UISupporterUtil.CTweenAlphaInfo();
-        
-		Player											= TablesManager.GetInstance().m_PlayerLevelManager.GetPlayerLevelInfo(PlayerInfoManager.GetInstance().PlayerInfo.nLevel);
+		PlayerLevelTableManager.CPlayerInfo Player		= TablesManager.GetInstance().m_PlayerLevelManager.GetPlayerLevelInfo(PlayerInfoManager.GetInstance().PlayerInfo.nLevel);
 		
 		// Only one level is gained per call. Since exp rises by 1 per tap, the extra after the
 		// level-up is normally 0.
@@ -1351,7 +1341,6 @@ public class GamePlayManager : MonoBehaviour {
 		// until the next hit.
 		m_MonsterInfo.MonsterHpImage.fillAmount						= m_MonsterInfo.nMonsterHp;
 		
-		float nFillAmount 											= 0f;
 		m_PlayerInfo.SpValueText.text								= string.Empty + nPlayerSp;
 		SetSliderBarInfo(nPlayerSp, nMaxSp, m_PlayerInfo.SpBarImage);
 		

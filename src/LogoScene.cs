@@ -273,13 +273,13 @@ public class LogoScene : GameScene {
 		if(true == m_FromIntroImage)
 		{
 			// Channels are given on a 0 to 255 scale and passed through ConvertColor.
-			cInfo.fromColor = UISupporterUtil.ConvertColor((float)0.0f, (float)0.0f, (float)0.0f, (float)255);
-			cInfo.ToColor = UISupporterUtil.ConvertColor((float)255.0f, (float)255.0f, (float)255.0f, (float)255);
+			cInfo.fromColor = UISupporterUtil.ConvertColor(0.0f, 0.0f, 0.0f, 255.0f);
+			cInfo.ToColor = UISupporterUtil.ConvertColor(255.0f, 255.0f, 255.0f, 255.0f);
 		}
 		else
 		{
-			cInfo.fromColor = UISupporterUtil.ConvertColor((float)255.0f, (float)255.0f, (float)255.0f, (float)255);
-			cInfo.ToColor = UISupporterUtil.ConvertColor((float)0.0f, (float)0.0f, (float)0.0f, (float)255);
+			cInfo.fromColor = UISupporterUtil.ConvertColor(255.0f, 255.0f, 255.0f, 255.0f);
+			cInfo.ToColor = UISupporterUtil.ConvertColor(0.0f, 0.0f, 0.0f, 255.0f);
 		}
 		m_FromIntroImage = !m_FromIntroImage;
 		cInfo.fDuration = 1.8f;

@@ -47,9 +47,7 @@ public class MonsterObjManager : MonoBehaviour
 	/// </summary>
 	public void ChangeMonster()
 	{
-		MonsterInfo = new MonsterTableManager.CMonsterInfo ();
-		// Monster is chosen by the selected world map stage; the object created just above is
-		// replaced.
+		// Monster is chosen by the selected world map stage.
 		MonsterInfo = TablesManager.GetInstance().m_MonsterTableManager.GetMonsterInfo(WorldMapInfoManager.GetInstance().m_nSelectWorldMapStage);
 		ChangeMonsterImage(MonsterInfo.strMotion1);
 	}
@@ -205,7 +203,7 @@ public class MonsterObjManager : MonoBehaviour
 		bool bSkill = false;
 
 		//이펙트 오브젝을 복재함 
-		GameObject HitEffectObj = Instantiate (MonsterHitObj) as GameObject;
+		GameObject HitEffectObj = Instantiate (MonsterHitObj);
 
 		//부모 지정후 건들기 
 		HitEffectObj.transform.parent = MonsterHitRootObj.transform;
@@ -234,7 +232,7 @@ public class MonsterObjManager : MonoBehaviour
 	private void MonsterHitImage(MonsterHiManager.EHIT eHit, GameObject Obj, string Finish)
 	{
 		// Each hit image gets its own instance of the same prefab that shows damage numbers.
-		GameObject DamageImageObj = Instantiate (MonsterHitObj) as GameObject;
+		GameObject DamageImageObj = Instantiate (MonsterHitObj);
 
 		//부모 지정후 건들기 
 		DamageImageObj.transform.parent = MonsterHitRootObj.transform;

@@ -52,21 +52,21 @@ public class MonsterTableManager : MonoBehaviour {
 					// xml 파일에서 stage로 정의하며 받은 text를 인트형으로 변환하여 할당
 					XmlNode node = nodeList.Item(i);
 					if(node.Name == "stage")
-						cMonster.nStage = StringConvertUtil.ConvertInt( node.InnerText.ToString() );
+						cMonster.nStage = StringConvertUtil.ConvertInt( node.InnerText );
 					// xml 파일에서 name로 정의하며 받은 text를 스트링형으로 할당
 					if(node.Name == "name")
-						cMonster.strName = node.InnerText.ToString();
+						cMonster.strName = node.InnerText;
 					// xml 파일에서 motion1, motion2로 정의하며 받은 text를 스트링형으로 할당
 					if(node.Name == "motion1")
-						cMonster.strMotion1 = node.InnerText.ToString();
+						cMonster.strMotion1 = node.InnerText;
 					if(node.Name == "motion2")
-						cMonster.strMotion2 = node.InnerText.ToString();
+						cMonster.strMotion2 = node.InnerText;
 					// xml 파일에서 hp로 정의하며 받은 text를 인트형으로 변환하여 할당
 					if(node.Name == "hp")
-						cMonster.nHp = StringConvertUtil.ConvertInt( node.InnerText.ToString() );
+						cMonster.nHp = StringConvertUtil.ConvertInt( node.InnerText );
 					// xml 파일에서 world로 정의하며 받은 text를 스트링형으로 할당
 					if(node.Name == "world")
-						cMonster.strWorldMapImage = node.InnerText.ToString();
+						cMonster.strWorldMapImage = node.InnerText;
 					
 				}	
 				// Counts every entry read, including duplicates. If two entries share a stage, the

@@ -195,7 +195,7 @@ public class ObjectDelayManager :MonoBehaviour
 		// Each line sweeps right to left from x 255 to -548 after a random delay, then is
 		// destroyed by the petal finish callback.
 		PositionInfo.vStartPos = new Vector3(255, fMiddleY, 0);
-		PositionInfo.vEndPos = new Vector3(-548, fMiddleY, 0);;
+		PositionInfo.vEndPos = new Vector3(-548, fMiddleY, 0);
 		PositionInfo.Receiver = gameObject;
 		PositionInfo.strFinished = "FinishGameMapSakura";
 

@@ -226,7 +226,7 @@ public class PlayerInfoManager : MonoBehaviour {
 		string filePath = Application.persistentDataPath + "/PlayerInfo.txt";
 		
 		XmlDocument xmlDoc = new XmlDocument();
-		XmlElement xmlRoot = (XmlElement)xmlDoc.CreateElement("PlayerInfo");
+		XmlElement xmlRoot = xmlDoc.CreateElement("PlayerInfo");
 		
 		xmlDoc.AppendChild(xmlRoot);
 		
@@ -251,7 +251,7 @@ public class PlayerInfoManager : MonoBehaviour {
 		for( int i = 0; i < nMaxMap; i++ )
 		{
 			// Map elements are numbered from 1, for example MapInfo1 for index 0.
-			XmlElement xmlRoot2 = (XmlElement)xmlDoc.CreateElement("MapInfo" + (i + 1));
+			XmlElement xmlRoot2 = xmlDoc.CreateElement("MapInfo" + (i + 1));
 			
 			xmlRoot2.SetAttribute("HitCount", PlayerInfo.MapInfo[i].HitCount.ToString());
 			

@@ -41,23 +41,23 @@ public class PlayerLevelTableManager : MonoBehaviour {
 				{
 					XmlNode node = nodeList.Item(i);
 					if(node.Name == "level")
-						cMonster.nLevel = StringConvertUtil.ConvertInt( node.InnerText.ToString() );
+						cMonster.nLevel = StringConvertUtil.ConvertInt( node.InnerText );
 					if(node.Name == "exp")
-						cMonster.nExp = StringConvertUtil.ConvertInt( node.InnerText.ToString() );
+						cMonster.nExp = StringConvertUtil.ConvertInt( node.InnerText );
 					if(node.Name == "atk")
-						cMonster.nAtk = StringConvertUtil.ConvertInt( node.InnerText.ToString() );
+						cMonster.nAtk = StringConvertUtil.ConvertInt( node.InnerText );
 					if(node.Name == "dmg")
-						cMonster.fDmg = StringConvertUtil.ConvertFloat( node.InnerText.ToString() );
+						cMonster.fDmg = StringConvertUtil.ConvertFloat( node.InnerText );
 					if(node.Name == "s0_dmg")
-						cMonster.fSkill0Dmg = StringConvertUtil.ConvertFloat( node.InnerText.ToString() );
+						cMonster.fSkill0Dmg = StringConvertUtil.ConvertFloat( node.InnerText );
 					if(node.Name == "s1_dmg")
-						cMonster.fSkill1Dmg = StringConvertUtil.ConvertFloat( node.InnerText.ToString() );
+						cMonster.fSkill1Dmg = StringConvertUtil.ConvertFloat( node.InnerText );
 					if(node.Name == "s2_dmg")
-						cMonster.fSkill2Dmg = StringConvertUtil.ConvertFloat( node.InnerText.ToString() );
+						cMonster.fSkill2Dmg = StringConvertUtil.ConvertFloat( node.InnerText );
 					if(node.Name == "s3_dmg")
-						cMonster.fSkill3Dmg = StringConvertUtil.ConvertFloat( node.InnerText.ToString() );
+						cMonster.fSkill3Dmg = StringConvertUtil.ConvertFloat( node.InnerText );
 					if(node.Name == "s4_dmg")
-						cMonster.fSkill4Dmg = StringConvertUtil.ConvertFloat( node.InnerText.ToString() );
+						cMonster.fSkill4Dmg = StringConvertUtil.ConvertFloat( node.InnerText );
 					
 				}	
 				// Rows are keyed by level. A repeated level replaces the earlier row, and a row

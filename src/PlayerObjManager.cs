@@ -735,7 +735,6 @@ public class PlayerObjManager : MonoBehaviour
     private void StartSkill3Init()
     {
         UISupporterUtil.CTweenPositionInfo PosInfo = new UISupporterUtil.CTweenPositionInfo();
-        UISupporterUtil.CTweenPositionInfo PlayerPosInfo = new UISupporterUtil.CTweenPositionInfo();
 
         BasePlayerImage.transform.localPosition = new Vector3(-148.0f, 32.0f, 0.0f);
         BasePlayerImage.spriteName = "ninja_skill3_00";
@@ -748,12 +747,6 @@ public class PlayerObjManager : MonoBehaviour
         PosInfo.vStartPos = new Vector3(-63.0f, 258.0f, 0.0f);
         PosInfo.vEndPos = new Vector3(177.0f, -68.0f, 0.0f);
 
-        // PlayerPosInfo is filled here but never passed to a tween; the player is moved instead by
-        // WaitPlayer.
-        PlayerPosInfo.fDuration = 0.3f;
-        PlayerPosInfo.vStartPos = new Vector3(-148.0f, 32.0f, 0.0f);
-        PlayerPosInfo.vEndPos = new Vector3(-158.0f, 23.0f, 0.0f);
-
         UISupporterUtil.SetTweenPosition(Skill3.SkillImage, PosInfo);
     }
 
@@ -765,8 +758,6 @@ public class PlayerObjManager : MonoBehaviour
         BasePlayerImage.spriteName = "ninja_skill3_01";
         BasePlayerImage.MakePixelPerfect();
         SkillMotion.namePrefix = "ninja_skill3_01";
-        PosInfo.fDuration = 0.2f;
-        // This assignment overrides the 0.2 on the line above.
         PosInfo.fDuration = fWaitPlayer;
         PosInfo.Receiver = this.gameObject;
         PosInfo.strFinished = "FinishSkill3";

@@ -157,9 +157,7 @@ public class SoundManager : MonoBehaviour {
 	/// <param name="LoadSoundList">Load sound list.</param>
 	private SoundBase LoadAndPlaySound(string ResourceName, bool bLoop, GameObject obj, string FinishCallBackName)
 	{
-		SoundBase NewSound = new SoundBase();
-
-        NewSound = LoadPlaySound(ResourceName);
+		SoundBase NewSound = LoadPlaySound(ResourceName);
 		NewSound.m_AudioSource.loop = bLoop;
 		NewSound.m_Obj = obj;
 		NewSound.m_CallBackFuncName = FinishCallBackName;
@@ -179,7 +177,7 @@ public class SoundManager : MonoBehaviour {
 		// is stopped.
 		for(int i = 0; i < m_SoundList.Count; ++i)
 		{
-			SoundBase TempSound = (SoundBase)m_SoundList[i];
+			SoundBase TempSound = m_SoundList[i];
 			if(null == TempSound.m_AudioSource)
 			{
 				continue;		// 音が無い場合は処理をしない
@@ -213,8 +211,6 @@ public class SoundManager : MonoBehaviour {
 	/// <param name="Vol">Vol.</param>
 	public SoundBase PlaySound(string ResourceName, bool bLoop = false, GameObject obj = null, string FinishCallBackName = "")
 	{
-		SoundBase NewSound = new SoundBase();
-
 		// サウンドのロード
 		return LoadAndPlaySound(ResourceName, bLoop, obj, FinishCallBackName);
 	}
@@ -230,7 +226,6 @@ public class SoundManager : MonoBehaviour {
 	public SoundBase PlaySound(E_SOUND eSound, bool bLoop = false, GameObject obj = null, string FinishCallBackName = "")
 	{
 		// サウンドのロード
-		AudioSource	ResSound = new AudioSource();
 		return LoadAndPlaySound(SoundName( eSound ), bLoop, obj, FinishCallBackName);
 	}
 	

@@ -321,10 +321,10 @@ public class UISupporterUtil : MonoBehaviour
 
         // This maps 0-255 channels to Unity's 0-1 range. For example, (255, 128, 0, 255) becomes
         // (1, about 0.502, 0, 1).
-        float fr = (float)r / 255f;
-        float fg = (float)g / 255f;
-        float fb = (float)b / 255f;
-        float fa = (float)a / 255f;
+        float fr = r / 255f;
+        float fg = g / 255f;
+        float fb = b / 255f;
+        float fa = a / 255f;
 
         convertColor = new Color(fr, fg, fb, fa);
 
@@ -445,7 +445,7 @@ public class UISupporterUtil : MonoBehaviour
         GameObject NewObj = null;
         // The clone takes the original's parent and its local scale, position and rotation. It
         // then replaces the original in the hierarchy.
-        NewObj = (GameObject)Instantiate(ChangeObj);
+        NewObj = Instantiate(ChangeObj);
 
         // The parent is set before the local values, so those values are measured against the same
         // parent the original used.
