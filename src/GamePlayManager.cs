@@ -617,7 +617,7 @@ public class GamePlayManager : MonoBehaviour {
 	{
 		// Frames cycle 1..21, matching nSkillNote[4] as the top of the perfect band. One full
 		// cycle takes about 21 × 0.04 = 0.84 s.
-		if(m_nSkillButtonStep < 21) m_nSkillButtonStep++;
+		if(m_nSkillButtonStep < nSkillNote[4]) m_nSkillButtonStep++;
 		else m_nSkillButtonStep = 1;
 
 		// Every band currently sets the same 0.04 s, so the bands change only the judgement in

@@ -695,7 +695,7 @@ public class PlayerObjManager : MonoBehaviour
     {
         UISupporterUtil.CTweenPositionInfo PosInfo = new UISupporterUtil.CTweenPositionInfo();
         SoundManager.GetInstance().PlaySound("skill3", false, null, string.Empty);
-        PosInfo.fDuration = 0.3f;
+        PosInfo.fDuration = fSkill3Init;
         PosInfo.Receiver = this.gameObject;
         PosInfo.strFinished = "SkillScaleUp";
         // Skill 3 jumps the player from y -185 to 32, then grows the skill image, slides it in
@@ -714,7 +714,7 @@ public class PlayerObjManager : MonoBehaviour
         Skill3.RootObj.SetActive(true);
         Skill3.SkillImage.transform.localPosition = new Vector3(-63.0f, 258.0f, 0.0f); 
 
-        ScaleInfo.fDuration = 0.3f;
+        ScaleInfo.fDuration = fSkillScaleUp;
         ScaleInfo.Receiver = this.gameObject;
         ScaleInfo.strFinished = "StartSkill3Init";
         ScaleInfo.vStartScale = new Vector3(0.3f, 0.3f, 0.0f);
@@ -741,7 +741,7 @@ public class PlayerObjManager : MonoBehaviour
         BasePlayerImage.MakePixelPerfect();
         SkillMotion.namePrefix = "ninja_skill3_00";
 
-        PosInfo.fDuration = 0.3f;
+        PosInfo.fDuration = fStartSkill3Init;
         PosInfo.Receiver = this.gameObject;
         PosInfo.strFinished = "WaitPlayer";
         PosInfo.vStartPos = new Vector3(-63.0f, 258.0f, 0.0f);
