@@ -82,7 +82,7 @@ public class GameClearManager : MonoBehaviour
 
 			ClearInfo[0].InfoValue.text = UISupporterUtil.StringFormatConvert(PlayerInfoManager.GetInstance().PlayerInfo.MapInfo[nClearStage].PlayCount);
 			ClearInfo[1].InfoValue.text = UISupporterUtil.StringFormatConvert(PlayerInfoManager.GetInstance().PlayerInfo.MapInfo[nClearStage].HitCount);
-			ClearInfo[2].InfoValue.text = UISupporterUtil.StringFormatConvert(PlayerInfoManager.GetInstance().PlayerInfo.MapInfo[nClearStage].MinHitCunt);
+			ClearInfo[2].InfoValue.text = UISupporterUtil.StringFormatConvert(PlayerInfoManager.GetInstance().PlayerInfo.MapInfo[nClearStage].MinHitCount);
 			
 			// The button's collider stays off until the whole sequence ends, so an early tap
 			// cannot leave the screen mid-animation.

@@ -49,9 +49,9 @@ public class GameMapManager : MonoBehaviour {
 	
 	void ChangeBackImage()
 	{
-		string m_BackImageTest	= "GameMapImage/main_bg";
-		Texture2D m_BackTexture	= Resources.Load(m_BackImageTest, typeof(Texture2D)) as Texture2D;
-		m_BackImage.mainTexture	= m_BackTexture;
+		string strBackImage	= "GameMapImage/main_bg";
+		Texture2D BackTexture	= Resources.Load(strBackImage, typeof(Texture2D)) as Texture2D;
+		m_BackImage.mainTexture	= BackTexture;
 		m_BackImage.MakePixelPerfect();
 		
 	}

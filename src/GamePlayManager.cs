@@ -17,7 +17,7 @@ public class GamePlayManager : MonoBehaviour {
 		public GameObject		UpLineObj			= null;			//위에 라인
 		public UISprite			DownStateImage		= null;			//다음 상태 이미지
 		public UISprite			UpStateImage		= null;			//현재 상태 이미지
-		public GameObject		EndSateObj			= null;			//마지막 상태 이미지		
+		public GameObject		EndStateObj			= null;			//마지막 상태 이미지		
 		public GameObject		PleaseTabButton		= null;			//제한시간 초과했을때, 탭한번 해달라는 버튼	
 	}
 
@@ -86,7 +86,7 @@ public class GamePlayManager : MonoBehaviour {
 	public class CEDITGAME
 	{
 		public GameObject RootObj			= null;
-		public GameObject SaveButtton		= null;
+		public GameObject SaveButton		= null;
 				
 		//플레이어 테이블 데이터 스텟 옵젝
 		public UIInput EditLevel			= null;				
@@ -238,7 +238,7 @@ public class GamePlayManager : MonoBehaviour {
 		
 		
 		
-		m_GameState.EndSateObj			= m_GameState.RootObj.transform.FindChild("StateEffectRoot/EndStateImage").gameObject;
+		m_GameState.EndStateObj			= m_GameState.RootObj.transform.FindChild("StateEffectRoot/EndStateImage").gameObject;
 		m_GameState.PleaseTabButton		= m_GameState.RootObj.transform.FindChild("StateEffectRoot/PleaseTabButton").gameObject;				
 		UISupporterUtil.SetButtonMessage(gameObject, m_GameState.PleaseTabButton, "TimeOverTapButtonClick");
 		
@@ -310,8 +310,8 @@ public class GamePlayManager : MonoBehaviour {
 		
 		m_EditGame.RootObj				= transform.FindChild("GameEditRoot/EditPlayerRoot").gameObject;
 		
-		m_EditGame.SaveButtton			= m_EditGame.RootObj.transform.FindChild("SaveButton").gameObject;
-		UISupporterUtil.SetButtonMessage(gameObject, m_EditGame.SaveButtton, "EditSaveButtonClick");
+		m_EditGame.SaveButton			= m_EditGame.RootObj.transform.FindChild("SaveButton").gameObject;
+		UISupporterUtil.SetButtonMessage(gameObject, m_EditGame.SaveButton, "EditSaveButtonClick");
 		
 		
 		//플레이어 정보 UI
@@ -434,14 +434,14 @@ public class GamePlayManager : MonoBehaviour {
 	/// </summary>
 	void ShowTimeOverTapButton()
 	{
-		UISupporterUtil.CTweenAlphaInfo AlpahInfo	= new UISupporterUtil.CTweenAlphaInfo();
-		AlpahInfo.fDelay							= 1.7f;
-		AlpahInfo.fDuration							= 0.01f;
-		AlpahInfo.Receiver							= gameObject;
-		AlpahInfo.strFinished						= "TabButtonDelayFinish";
-		AlpahInfo.fStartAlpha						= 0f;
-		AlpahInfo.fEndAlpha							= 1f;
-		UISupporterUtil.SetTweenAlpha(m_GameState.PleaseTabButton, AlpahInfo);		
+		UISupporterUtil.CTweenAlphaInfo AlphaInfo	= new UISupporterUtil.CTweenAlphaInfo();
+		AlphaInfo.fDelay							= 1.7f;
+		AlphaInfo.fDuration							= 0.01f;
+		AlphaInfo.Receiver							= gameObject;
+		AlphaInfo.strFinished						= "TabButtonDelayFinish";
+		AlphaInfo.fStartAlpha						= 0f;
+		AlphaInfo.fEndAlpha							= 1f;
+		UISupporterUtil.SetTweenAlpha(m_GameState.PleaseTabButton, AlphaInfo);		
 	}
 	
 	
@@ -451,18 +451,18 @@ public class GamePlayManager : MonoBehaviour {
 	/// </summary>
 	void TabButtonDelayFinish()
 	{
-		// The collider is enabled before the object is activated, because SetAllButttonCollider
+		// The collider is enabled before the object is activated, because SetAllButtonCollider
 		// does not manage this button.
 		m_GameState.PleaseTabButton.GetComponent<Collider>().enabled	= true;
 		m_GameState.PleaseTabButton.SetActive(true);
 		
-		UISupporterUtil.CTweenAlphaInfo AlpahInfo	= new UISupporterUtil.CTweenAlphaInfo();
-		AlpahInfo.fDuration							= 0.8f;
-		AlpahInfo.Style								= UITweener.Style.PingPong;
-		AlpahInfo.Receiver							= gameObject;
-		AlpahInfo.fStartAlpha						= 0f;
-		AlpahInfo.fEndAlpha							= 1f;
-		UISupporterUtil.SetTweenAlpha(m_GameState.PleaseTabButton, AlpahInfo);
+		UISupporterUtil.CTweenAlphaInfo AlphaInfo	= new UISupporterUtil.CTweenAlphaInfo();
+		AlphaInfo.fDuration							= 0.8f;
+		AlphaInfo.Style								= UITweener.Style.PingPong;
+		AlphaInfo.Receiver							= gameObject;
+		AlphaInfo.fStartAlpha						= 0f;
+		AlphaInfo.fEndAlpha							= 1f;
+		UISupporterUtil.SetTweenAlpha(m_GameState.PleaseTabButton, AlphaInfo);
 	}
 	
 	
@@ -656,18 +656,18 @@ public class GamePlayManager : MonoBehaviour {
 	/// </summary>
 	void SetPlayerBaseInfo()
 	{
-		PlayerInfoManager.CPLAYERINFO PlayerDate		= PlayerInfoManager.GetInstance().PlayerInfo;
+		PlayerInfoManager.CPLAYERINFO PlayerData		= PlayerInfoManager.GetInstance().PlayerInfo;
 		float nLvTotalValue								= 0f;
 		
-		PlayerLevelTableManager.CPlayerInfo Level		= TablesManager.GetInstance().m_PlayerLevelManager.GetPlayerLevelInfo(PlayerDate.nLevel);						
+		PlayerLevelTableManager.CPlayerInfo Level		= TablesManager.GetInstance().m_PlayerLevelManager.GetPlayerLevelInfo(PlayerData.nLevel);						
 				
 		m_PlayerInfo.SpValueText.text					= string.Empty + nPlayerSp;		
 		
-		m_PlayerInfo.AtkText.text						= string.Empty + PlayerDate.nAtk;		
+		m_PlayerInfo.AtkText.text						= string.Empty + PlayerData.nAtk;		
 		
 		SetSliderBarInfo(nPlayerSp, nMaxSp, m_PlayerInfo.SpBarImage);
 				
-		SetSliderBarInfo(PlayerDate.nExp, Level.nExp, m_PlayerInfo.LvBarImage);
+		SetSliderBarInfo(PlayerData.nExp, Level.nExp, m_PlayerInfo.LvBarImage);
 		
 		// Level progress is shown as a percentage with one decimal. For example, 37 of 120 exp
 		// gives a fill of 0.3083, shown as 30.8%.
@@ -676,7 +676,7 @@ public class GamePlayManager : MonoBehaviour {
 		
 		m_PlayerInfo.LvBarText.text		= string.Empty + (nLvTotalValue) + "%";
 		
-		m_PlayerInfo.LvValueText.text	= string.Empty + PlayerDate.nLevel;		
+		m_PlayerInfo.LvValueText.text	= string.Empty + PlayerData.nLevel;		
 	}
 	
 	
@@ -721,8 +721,8 @@ public class GamePlayManager : MonoBehaviour {
 		if(!m_GameState.RootObj.activeSelf)
 			m_GameState.RootObj.SetActive(true);
 		
-		if(m_GameState.EndSateObj.activeSelf)
-			m_GameState.EndSateObj.SetActive(false);
+		if(m_GameState.EndStateObj.activeSelf)
+			m_GameState.EndStateObj.SetActive(false);
 		
 		if(!m_GameState.UpStateImage.gameObject.activeSelf)
 			m_GameState.UpStateImage.gameObject.SetActive(true);
@@ -873,30 +873,30 @@ public class GamePlayManager : MonoBehaviour {
 	/// </summary>
 	void ShowStateAttackEffect()
 	{
-		UISupporterUtil.CTweenAlphaInfo AlpahInfo	= new UISupporterUtil.CTweenAlphaInfo();		
+		UISupporterUtil.CTweenAlphaInfo AlphaInfo	= new UISupporterUtil.CTweenAlphaInfo();		
 		UISupporterUtil.CTweenScaleInfo ScaleInfo	= new UISupporterUtil.CTweenScaleInfo();
 				
 		SoundManager.GetInstance().PlaySound("v_go", false);
 		
 		m_bShowEffectState						= false;
 			
-		m_GameState.EndSateObj.SetActive(true);
+		m_GameState.EndStateObj.SetActive(true);
 		
 		m_GameState.UpStateImage.gameObject.SetActive(false);
 		m_GameState.DownStateImage.gameObject.SetActive(false);
 		
-		AlpahInfo.fStartAlpha					= 1f;
-		AlpahInfo.fEndAlpha						= 0f;
-		AlpahInfo.fDuration						= 0.5f;
-		AlpahInfo.Receiver						= gameObject;
-		AlpahInfo.strFinished					= "ShowStateAttackEffectFinish";
+		AlphaInfo.fStartAlpha					= 1f;
+		AlphaInfo.fEndAlpha						= 0f;
+		AlphaInfo.fDuration						= 0.5f;
+		AlphaInfo.Receiver						= gameObject;
+		AlphaInfo.strFinished					= "ShowStateAttackEffectFinish";
 		
 		ScaleInfo.fDuration						= 0.5f;
 		ScaleInfo.vStartScale					= new Vector3(1f,1f,1f);
 		ScaleInfo.vEndScale						= new Vector3(1.3f,1.3f,1.0f);
 		
-		UISupporterUtil.SetTweenAlpha(m_GameState.EndSateObj, AlpahInfo);
-		UISupporterUtil.SetTweenScale(m_GameState.EndSateObj, ScaleInfo);			
+		UISupporterUtil.SetTweenAlpha(m_GameState.EndStateObj, AlphaInfo);
+		UISupporterUtil.SetTweenScale(m_GameState.EndStateObj, ScaleInfo);			
 		
 		SoundManager.GetInstance().PlaySound(SoundManager.E_SOUND.ATTACK0);
 	}
@@ -1020,7 +1020,7 @@ public class GamePlayManager : MonoBehaviour {
 			// Ending the battle and turning off every button collider stops taps and skill presses
 			// during the death animation.
 			m_bPlayerGame			= false;
-			SetAllButttonCollider(false);
+			SetAllButtonCollider(false);
 			
 			// Clamps the HP so the text and bar never show a negative value.
 			m_MonsterInfo.nMonsterHp = 0;
@@ -1049,18 +1049,18 @@ public class GamePlayManager : MonoBehaviour {
 		//Best기록 갱신법		
 		PlayerInfoManager.CMAPINFO MapInfo = PlayerInfoManager.GetInstance().PlayerInfo.MapInfo[WorldMapInfoManager.GetInstance().m_nSelectWorldMapStage - 1];
 		
-		// A MinHitCunt of 0 means no record yet, so the first clear always sets it. nTapCount does
+		// A MinHitCount of 0 means no record yet, so the first clear always sets it. nTapCount does
 		// not include the killing tap. Whether this change reaches the stored map info depends on
 		// CMAPINFO being a class.
-		if(MapInfo.MinHitCunt == 0)
+		if(MapInfo.MinHitCount == 0)
 		{
-			MapInfo.MinHitCunt		= nTapCount;
+			MapInfo.MinHitCount		= nTapCount;
 		}
 		else
 		{
-			if(nTapCount < MapInfo.MinHitCunt)
+			if(nTapCount < MapInfo.MinHitCount)
 			{
-				MapInfo.MinHitCunt		= nTapCount;
+				MapInfo.MinHitCount		= nTapCount;
 			}
 		}
 		
@@ -1145,7 +1145,7 @@ public class GamePlayManager : MonoBehaviour {
 		
 		// Disables all input for the length of the skill. Nothing in this script turns the
 		// colliders back on.
-		SetAllButttonCollider(false);
+		SetAllButtonCollider(false);
 		
 		
 		m_PlayerInfo.PlayerImage.spriteName			= "ninja_skill";
@@ -1238,7 +1238,7 @@ public class GamePlayManager : MonoBehaviour {
 	
 	
 	
-	public void SetAllButttonCollider(bool bShow)
+	public void SetAllButtonCollider(bool bShow)
 	{
 		for(int i = 0; i < 4; i++)
 		{

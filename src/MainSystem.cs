@@ -43,7 +43,7 @@ public class MainSystem : MonoBehaviour {
 	private float m_fLifeMinute = 10;
 	private float m_fLifeDelay;
 	
-	private System.DateTime m_fLifeTime;
+	private System.DateTime m_LifeTime;
 	
 	public bool m_bTimeStart;
 	
@@ -291,7 +291,7 @@ public class MainSystem : MonoBehaviour {
 	
 	public System.DateTime GetLifeTime()
 	{
-		return m_fLifeTime;
+		return m_LifeTime;
 	}
 	
 	
@@ -337,8 +337,8 @@ public class MainSystem : MonoBehaviour {
 		{
 			// The refill time, m_fLifeDelay seconds from now, is recorded only when spending from a
 			// full stock.
-			m_fLifeTime = System.DateTime.Now;
-			m_fLifeTime = m_fLifeTime.AddSeconds( m_fLifeDelay );
+			m_LifeTime = System.DateTime.Now;
+			m_LifeTime = m_LifeTime.AddSeconds( m_fLifeDelay );
 		}
 		
 		// Below the maximum, life is decremented with no lower bound check.

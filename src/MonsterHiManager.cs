@@ -43,7 +43,7 @@ public class MonsterHiManager : MonoBehaviour
 	/// <summary>
 	/// 이펙트 삭제 
 	/// </summary>
-	private void ClearObje()
+	private void ClearObject()
 	{
 		DamageText.gameObject.SetActive (false);
 		HitImage.gameObject.SetActive (false);
@@ -58,7 +58,7 @@ public class MonsterHiManager : MonoBehaviour
 	{
 		// Both children are hidden first, so an instance used for the damage number never also
 		// shows the hit sprite.
-		ClearObje ();
+		ClearObject ();
 		DamageText.gameObject.SetActive (true);
 
 		UISupporterUtil.CTweenAlphaInfo AlphaInfo = new UISupporterUtil.CTweenAlphaInfo ();
@@ -141,7 +141,7 @@ public class MonsterHiManager : MonoBehaviour
 		UISprite sprite = HitImage.GetComponent<UISprite> ();
 		string ImageName = string.Empty;
 
-		ClearObje ();
+		ClearObject ();
 
 		switch (eHitState) 
 		{

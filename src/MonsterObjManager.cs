@@ -265,21 +265,21 @@ public class MonsterObjManager : MonoBehaviour
 		UISupporterUtil.CTweenColorInfo ColorInfo = new UISupporterUtil.CTweenColorInfo ();
 
 		Color MonsterSourceColor = MonsterImage.color;
-		Color ChageColor = UISupporterUtil.ConvertColor (255, 255, 255, 255);
+		Color ChangeColor = UISupporterUtil.ConvertColor (255, 255, 255, 255);
 		switch(m_nMonsterDieCount)
 		{
-		case 0: case 3: ChageColor = UISupporterUtil.ConvertColor (255, 0, 0, 255); break;
-		case 1: case 4: ChageColor = UISupporterUtil.ConvertColor (0, 255, 0, 255); break;
-		case 2: case 5: ChageColor = UISupporterUtil.ConvertColor (0, 0, 255, 255); break;
+		case 0: case 3: ChangeColor = UISupporterUtil.ConvertColor (255, 0, 0, 255); break;
+		case 1: case 4: ChangeColor = UISupporterUtil.ConvertColor (0, 255, 0, 255); break;
+		case 2: case 5: ChangeColor = UISupporterUtil.ConvertColor (0, 0, 255, 255); break;
 		}
 		
-		MonsterImage.color = ChageColor; 
+		MonsterImage.color = ChangeColor; 
 		
 		ColorInfo.fDuration = 0.08f;
 		ColorInfo.Receiver = gameObject;
 		ColorInfo.strFinished = "TweenColorFinish";
 		ColorInfo.fromColor = MonsterSourceColor;
-		ColorInfo.ToColor = ChageColor;
+		ColorInfo.ToColor = ChangeColor;
 		
 		UISupporterUtil.SetTweenColor (MonsterImage.gameObject, ColorInfo);
 	}

@@ -20,7 +20,7 @@ public class PlayerInfoManager : MonoBehaviour {
 	{
 		public int HitCount;
 		public int PlayCount;
-		public int MinHitCunt;
+		public int MinHitCount;
 	}
 	
 	public class CPLAYERINFO
@@ -93,37 +93,37 @@ public class PlayerInfoManager : MonoBehaviour {
 		{
 			StreamReader sr = File.OpenText( Application.persistentDataPath + "/PlayerInfo.txt" );
 			
-			string strMeg = string.Empty;
+			string strLine = string.Empty;
 			
-			strMeg = sr.ReadLine();
-			PlayerInfo.nLevel = StringConvertUtil.ConvertInt( strMeg );
+			strLine = sr.ReadLine();
+			PlayerInfo.nLevel = StringConvertUtil.ConvertInt( strLine );
 			
-			strMeg = sr.ReadLine();
-			PlayerInfo.PlayerLife = StringConvertUtil.ConvertInt( strMeg );
+			strLine = sr.ReadLine();
+			PlayerInfo.PlayerLife = StringConvertUtil.ConvertInt( strLine );
 	
-			strMeg = sr.ReadLine();
-			PlayerInfo.PlayerMaxLife = StringConvertUtil.ConvertInt( strMeg );
+			strLine = sr.ReadLine();
+			PlayerInfo.PlayerMaxLife = StringConvertUtil.ConvertInt( strLine );
 			
-			strMeg = sr.ReadLine();
-			PlayerInfo.nExp = StringConvertUtil.ConvertInt( strMeg );
+			strLine = sr.ReadLine();
+			PlayerInfo.nExp = StringConvertUtil.ConvertInt( strLine );
 			
-			strMeg = sr.ReadLine();
-			PlayerInfo.nAtk = StringConvertUtil.ConvertInt( strMeg );
+			strLine = sr.ReadLine();
+			PlayerInfo.nAtk = StringConvertUtil.ConvertInt( strLine );
 						
-			strMeg = sr.ReadLine();
-			PlayerInfo.nFinalStage = StringConvertUtil.ConvertInt( strMeg );
+			strLine = sr.ReadLine();
+			PlayerInfo.nFinalStage = StringConvertUtil.ConvertInt( strLine );
 			
 			
-			strMeg = sr.ReadLine();
-			PlayerInfo.fDmg = StringConvertUtil.ConvertFloat( strMeg );
+			strLine = sr.ReadLine();
+			PlayerInfo.fDmg = StringConvertUtil.ConvertFloat( strLine );
 			
-			strMeg = sr.ReadLine();
+			strLine = sr.ReadLine();
 			// The time is read back using the current culture, matching the DateTime.ToString form
 			// that SavePlayerInfo writes.
-			PlayerInfo.GameOverTime = Convert.ToDateTime( strMeg );
+			PlayerInfo.GameOverTime = Convert.ToDateTime( strLine );
 			
-			strMeg = sr.ReadLine();
-			PlayerInfo.nReLifeTime = StringConvertUtil.ConvertInt( strMeg );
+			strLine = sr.ReadLine();
+			PlayerInfo.nReLifeTime = StringConvertUtil.ConvertInt( strLine );
 			
 			// Lives loaded from file are raised to at least 3, and the maximum to at least 6.
 			if( PlayerInfo.PlayerLife < 3 )
@@ -142,14 +142,14 @@ public class PlayerInfoManager : MonoBehaviour {
 			{
 				PlayerInfo.MapInfo[ i ] = new CMAPINFO();
 				
-				strMeg = sr.ReadLine();
-				PlayerInfo.MapInfo[i].PlayCount = StringConvertUtil.ConvertInt( strMeg );
+				strLine = sr.ReadLine();
+				PlayerInfo.MapInfo[i].PlayCount = StringConvertUtil.ConvertInt( strLine );
 				
-				strMeg = sr.ReadLine();
-				PlayerInfo.MapInfo[i].HitCount = StringConvertUtil.ConvertInt( strMeg );
+				strLine = sr.ReadLine();
+				PlayerInfo.MapInfo[i].HitCount = StringConvertUtil.ConvertInt( strLine );
 				
-				strMeg = sr.ReadLine();
-				PlayerInfo.MapInfo[i].MinHitCunt = StringConvertUtil.ConvertInt( strMeg );
+				strLine = sr.ReadLine();
+				PlayerInfo.MapInfo[i].MinHitCount = StringConvertUtil.ConvertInt( strLine );
 			}
 			
 			
@@ -178,7 +178,7 @@ public class PlayerInfoManager : MonoBehaviour {
 				PlayerInfo.MapInfo[ i ] = new CMAPINFO();
 				PlayerInfo.MapInfo[ i ].PlayCount = 0;
 				PlayerInfo.MapInfo[ i ].HitCount = 0;
-				PlayerInfo.MapInfo[ i ].MinHitCunt = 0;
+				PlayerInfo.MapInfo[ i ].MinHitCount = 0;
 			}
 			// A new player starts at table level 1 with 6 of 6 lives, and the default data is
 			// written to file at once.
@@ -209,7 +209,7 @@ public class PlayerInfoManager : MonoBehaviour {
 		{
 			sw.WriteLine( PlayerInfo.MapInfo[i].PlayCount );
 			sw.WriteLine( PlayerInfo.MapInfo[i].HitCount );
-			sw.WriteLine( PlayerInfo.MapInfo[i].MinHitCunt );
+			sw.WriteLine( PlayerInfo.MapInfo[i].MinHitCount );
 		}
 		
 		sw.Flush();
@@ -219,9 +219,9 @@ public class PlayerInfoManager : MonoBehaviour {
 	
 	/// <summary>
 	/// This writes XML to the same path that LoadPlayerInfo reads line by line, and it leaves out
-	/// nReLifeTime and MinHitCunt.
+	/// nReLifeTime and MinHitCount.
 	/// </summary>
-	public void SavePlayerInfo1()
+	public void SavePlayerInfoXml()
 	{
 		string filePath = Application.persistentDataPath + "/PlayerInfo.txt";
 		
@@ -251,13 +251,13 @@ public class PlayerInfoManager : MonoBehaviour {
 		for( int i = 0; i < nMaxMap; i++ )
 		{
 			// Map elements are numbered from 1, for example MapInfo1 for index 0.
-			XmlElement xmlRoot2 = xmlDoc.CreateElement("MapInfo" + (i + 1));
+			XmlElement xmlMapInfo = xmlDoc.CreateElement("MapInfo" + (i + 1));
 			
-			xmlRoot2.SetAttribute("HitCount", PlayerInfo.MapInfo[i].HitCount.ToString());
+			xmlMapInfo.SetAttribute("HitCount", PlayerInfo.MapInfo[i].HitCount.ToString());
 			
-			xmlRoot2.SetAttribute("PlayCount", PlayerInfo.MapInfo[i].PlayCount.ToString());
+			xmlMapInfo.SetAttribute("PlayCount", PlayerInfo.MapInfo[i].PlayCount.ToString());
 			
-			xmlRoot.AppendChild(xmlRoot2);
+			xmlRoot.AppendChild(xmlMapInfo);
 		}
 		
 		xmlDoc.Save(filePath);

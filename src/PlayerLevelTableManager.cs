@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 public class PlayerLevelTableManager : MonoBehaviour {
     
-	Dictionary<int, CPlayerInfo> m_MonsterInfo = new Dictionary<int, CPlayerInfo>();
+	Dictionary<int, CPlayerInfo> m_PlayerLevelInfo = new Dictionary<int, CPlayerInfo>();
 	// Use this for initialization
 	void Start () {
 	
@@ -35,34 +35,34 @@ public class PlayerLevelTableManager : MonoBehaviour {
 				if(xe.NodeType != XmlNodeType.Element)
 					continue;
 				XmlNodeList nodeList = xe.ChildNodes;
-				CPlayerInfo cMonster = new CPlayerInfo();
+				CPlayerInfo cPlayer = new CPlayerInfo();
 				
 				for(int i =0; i<nodeList.Count; ++i)
 				{
 					XmlNode node = nodeList.Item(i);
 					if(node.Name == "level")
-						cMonster.nLevel = StringConvertUtil.ConvertInt( node.InnerText );
+						cPlayer.nLevel = StringConvertUtil.ConvertInt( node.InnerText );
 					if(node.Name == "exp")
-						cMonster.nExp = StringConvertUtil.ConvertInt( node.InnerText );
+						cPlayer.nExp = StringConvertUtil.ConvertInt( node.InnerText );
 					if(node.Name == "atk")
-						cMonster.nAtk = StringConvertUtil.ConvertInt( node.InnerText );
+						cPlayer.nAtk = StringConvertUtil.ConvertInt( node.InnerText );
 					if(node.Name == "dmg")
-						cMonster.fDmg = StringConvertUtil.ConvertFloat( node.InnerText );
+						cPlayer.fDmg = StringConvertUtil.ConvertFloat( node.InnerText );
 					if(node.Name == "s0_dmg")
-						cMonster.fSkill0Dmg = StringConvertUtil.ConvertFloat( node.InnerText );
+						cPlayer.fSkill0Dmg = StringConvertUtil.ConvertFloat( node.InnerText );
 					if(node.Name == "s1_dmg")
-						cMonster.fSkill1Dmg = StringConvertUtil.ConvertFloat( node.InnerText );
+						cPlayer.fSkill1Dmg = StringConvertUtil.ConvertFloat( node.InnerText );
 					if(node.Name == "s2_dmg")
-						cMonster.fSkill2Dmg = StringConvertUtil.ConvertFloat( node.InnerText );
+						cPlayer.fSkill2Dmg = StringConvertUtil.ConvertFloat( node.InnerText );
 					if(node.Name == "s3_dmg")
-						cMonster.fSkill3Dmg = StringConvertUtil.ConvertFloat( node.InnerText );
+						cPlayer.fSkill3Dmg = StringConvertUtil.ConvertFloat( node.InnerText );
 					if(node.Name == "s4_dmg")
-						cMonster.fSkill4Dmg = StringConvertUtil.ConvertFloat( node.InnerText );
+						cPlayer.fSkill4Dmg = StringConvertUtil.ConvertFloat( node.InnerText );
 					
 				}	
 				// Rows are keyed by level. A repeated level replaces the earlier row, and a row
 				// with no level goes under 0.
-				m_MonsterInfo[cMonster.nLevel] = cMonster;
+				m_PlayerLevelInfo[cPlayer.nLevel] = cPlayer;
 			}
 			
 			Debug.Log("Load.. ninja.xml");
@@ -80,12 +80,12 @@ public class PlayerLevelTableManager : MonoBehaviour {
 	/// </summary>
 	public CPlayerInfo GetPlayerLevelInfo(int nLevel)
 	{
-		if(false == m_MonsterInfo.ContainsKey(nLevel))
+		if(false == m_PlayerLevelInfo.ContainsKey(nLevel))
 		{
 			return null;
 		}
 		
-		return m_MonsterInfo[nLevel];
+		return m_PlayerLevelInfo[nLevel];
 	}
 	
 	public class CPlayerInfo

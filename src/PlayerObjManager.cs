@@ -870,7 +870,7 @@ public class PlayerObjManager : MonoBehaviour
         BasePlayerImage.spriteName = "ninja_0001";
         BasePlayerImage.MakePixelPerfect();
 
-        GamePlayManager.GetInstance().SetAllButttonCollider(true);
+        GamePlayManager.GetInstance().SetAllButtonCollider(true);
         m_bShowSkill = false;
     }
 

@@ -32,17 +32,17 @@ public class SceneManager : MonoBehaviour
 	/// <summary>
 	/// シーンに GameObject の登録を行う
 	/// </summary>
-	/// <param name="SeneObj">ロードしたシーンの GameObject.</param>
-	public void RegistScene(GameObject SeneObj)
+	/// <param name="SceneObj">ロードしたシーンの GameObject.</param>
+	public void RegistScene(GameObject SceneObj)
 	{
 		// Objects without a GameScene component are ignored. A later registration for the same
 		// status replaces the earlier one.
-		GameScene Scene = SeneObj.GetComponent<GameScene>();
+		GameScene Scene = SceneObj.GetComponent<GameScene>();
 		if(null == Scene)
 		{
 			return;		// 無かったら処理をしない
 		}
-		m_SceneObj[(int)(Scene.m_SceneStatus)] = SeneObj;
+		m_SceneObj[(int)(Scene.m_SceneStatus)] = SceneObj;
 	}
 
 	/// <summary>

@@ -47,8 +47,8 @@ public class SoundManager : MonoBehaviour {
 	
 	private SoundBase		m_IntroBgm;
     private SoundBase		m_PlayBgm;
-    private bool			m_bSoundMue = false;
-	private float 			m_fSounVolume = 1.0f;
+    private bool			m_bSoundMute = false;
+	private float 			m_fSoundVolume = 1.0f;
 	
 
 	// SoundManager インスタンス
@@ -141,8 +141,8 @@ public class SoundManager : MonoBehaviour {
 
         // Looping is the default; LoadAndPlaySound overrides it with the caller's flag.
         NewSound.m_AudioSource.loop = true;
-        NewSound.m_AudioSource.volume = m_fSounVolume;
-        NewSound.m_AudioSource.mute = m_bSoundMue;
+        NewSound.m_AudioSource.volume = m_fSoundVolume;
+        NewSound.m_AudioSource.mute = m_bSoundMute;
         NewSound.m_AudioSource.Stop();
         SoundObj.transform.parent = transform;
 

@@ -577,7 +577,7 @@ public class UISupporterUtil : MonoBehaviour
     /// 전체변수에 대한 기능을 Detail 처리후 사용자가 변수 Focus별 사용가능 setTweenDetail
     /// </summary>
     public static void SetTweenDetailPosition(GameObject Obj, Vector3 StartPos, Vector3 EndPos, 
-        float fDelay, UITweener.Method Method, GameObject ReseverObj, UITweener.Style Style, float fDuration, string strFinished)
+        float fDelay, UITweener.Method Method, GameObject ReceiverObj, UITweener.Style Style, float fDuration, string strFinished)
     {
         if (null == Obj)
         {
@@ -604,9 +604,9 @@ public class UISupporterUtil : MonoBehaviour
 
         // The receiver and callback are written only when a receiver is given. A reused component
         // otherwise keeps whatever receiver it had from an earlier call.
-        if (null != ReseverObj)
+        if (null != ReceiverObj)
         {
-            Tween.eventReceiver = ReseverObj;
+            Tween.eventReceiver = ReceiverObj;
             Tween.callWhenFinished = strFinished;
         }
     }
@@ -615,19 +615,19 @@ public class UISupporterUtil : MonoBehaviour
     /// Tween(위치)
     /// 간단하게 사용하고 싶을때 setTween()
     /// </summary>
-    public static void SetTweenPosition(GameObject Obj, Vector3 StartPos, Vector3 EndPos, GameObject ReseverObj, float fDuration, string strFinished)
+    public static void SetTweenPosition(GameObject Obj, Vector3 StartPos, Vector3 EndPos, GameObject ReceiverObj, float fDuration, string strFinished)
     {
         // This is the short form: no delay, linear, played once.
-        SetTweenDetailPosition(Obj, StartPos, EndPos, 0f, UITweener.Method.Linear, ReseverObj, UITweener.Style.Once, fDuration, strFinished);
+        SetTweenDetailPosition(Obj, StartPos, EndPos, 0f, UITweener.Method.Linear, ReceiverObj, UITweener.Style.Once, fDuration, strFinished);
     }
 
     /// <summary>
     /// ReseverObj에 들어가는 객체에 delegate 메소드를 가지고 있는 함수명을 strFinished에 넣어주면 됨
     /// SetTweenDetailPosition(TweenObj, Info.vStartPos, Info.vEndPos, Info.fDelay, Info.Method, gameObject, Info.Style, Info.fDuration, strFinished);
     /// </summary>
-    public static void SetTweenPosition(GameObject Obj, Vector3 StartPos, Vector3 EndPos, GameObject ReseverObj, float fDuration, float fDelay, string strFinished)
+    public static void SetTweenPosition(GameObject Obj, Vector3 StartPos, Vector3 EndPos, GameObject ReceiverObj, float fDuration, float fDelay, string strFinished)
     {
-        SetTweenDetailPosition(Obj, StartPos, EndPos, fDelay, UITweener.Method.Linear, ReseverObj, UITweener.Style.Once, fDuration, strFinished);
+        SetTweenDetailPosition(Obj, StartPos, EndPos, fDelay, UITweener.Method.Linear, ReceiverObj, UITweener.Style.Once, fDuration, strFinished);
     }
 
     /// <summary>
@@ -698,7 +698,7 @@ public class UISupporterUtil : MonoBehaviour
     /// 전체변수에 대한 기능을 Detail 처리후 사용자가 변수 Focus별 사용가능 setTweenDetail
     /// </summary>
     public static void SetTweenDetailAlpha(GameObject Obj, float fStartAlpha, float fEndAlpha,
-        float fDelay, UITweener.Method Method, GameObject ReseverObj, UITweener.Style Style, float fDuration, string strFinished)
+        float fDelay, UITweener.Method Method, GameObject ReceiverObj, UITweener.Style Style, float fDuration, string strFinished)
     {
         if (null == Obj)
         {
@@ -727,9 +727,9 @@ public class UISupporterUtil : MonoBehaviour
         Tween.method = Method;
         Tween.style = Style;
 
-        if (null != ReseverObj)
+        if (null != ReceiverObj)
         {
-            Tween.eventReceiver = ReseverObj;
+            Tween.eventReceiver = ReceiverObj;
             Tween.callWhenFinished = strFinished;
         }
     }
@@ -737,19 +737,19 @@ public class UISupporterUtil : MonoBehaviour
     /// <summary>
     /// 이 기능은 SetTweenPosition 거의 같다 정확히 말해서 Position으로 바꾸면 SetTweenPosition기능이 된다.
     /// </summary>
-    public static void SetTweenAlpha(GameObject Obj, float fStartAlpha, float fEndAlpha, GameObject ReseverObj, float fDuration, string strFinished)
+    public static void SetTweenAlpha(GameObject Obj, float fStartAlpha, float fEndAlpha, GameObject ReceiverObj, float fDuration, string strFinished)
     {
         // This is the short alpha form: no delay, linear, played once.
-        SetTweenDetailAlpha(Obj, fStartAlpha, fEndAlpha, 0f, UITweener.Method.Linear, ReseverObj, UITweener.Style.Once, fDuration, strFinished);
+        SetTweenDetailAlpha(Obj, fStartAlpha, fEndAlpha, 0f, UITweener.Method.Linear, ReceiverObj, UITweener.Style.Once, fDuration, strFinished);
     }
 
     /// <summary>
     /// 이 기능은 SetTweenPosition 거의 같다 정확히 말해서 Position으로 바꾸면 SetTweenPosition기능이 된다.
     /// fDelay라는 타이밍이 생긴 것이 대한 차이점만 있다.
     /// </summary>
-    public static void SetTweenAlpha(GameObject Obj, float fStartAlpha, float fEndAlpha, GameObject ReseverObj, float fDuration, float fDelay, string strFinished)
+    public static void SetTweenAlpha(GameObject Obj, float fStartAlpha, float fEndAlpha, GameObject ReceiverObj, float fDuration, float fDelay, string strFinished)
     {
-        SetTweenDetailAlpha(Obj, fStartAlpha, fEndAlpha, fDelay, UITweener.Method.Linear, ReseverObj, UITweener.Style.Once, fDuration, strFinished);
+        SetTweenDetailAlpha(Obj, fStartAlpha, fEndAlpha, fDelay, UITweener.Method.Linear, ReceiverObj, UITweener.Style.Once, fDuration, strFinished);
     }
 
     /// <summary>
@@ -767,7 +767,7 @@ public class UISupporterUtil : MonoBehaviour
     /// 전체변수에 대한 기능을 Detail 처리후 사용자가 변수 Focus별 사용가능 setTweenDetail
     /// </summary>
     public static void SetTweenDetailScale(GameObject Obj, Vector3 StartScale, Vector3 EndScale,
-        float fDelay, UITweener.Method Method, GameObject ReseverObj, UITweener.Style Style, float fDuration, string strFinished)
+        float fDelay, UITweener.Method Method, GameObject ReceiverObj, UITweener.Style Style, float fDuration, string strFinished)
     {
         if (null == Obj)
         {
@@ -791,9 +791,9 @@ public class UISupporterUtil : MonoBehaviour
         Tween.method = Method;
         Tween.style = Style;
 
-        if (null != ReseverObj)
+        if (null != ReceiverObj)
         {
-            Tween.eventReceiver = ReseverObj;
+            Tween.eventReceiver = ReceiverObj;
             Tween.callWhenFinished = strFinished;
         }
     }
@@ -803,18 +803,18 @@ public class UISupporterUtil : MonoBehaviour
     /// 간단하게 사용하고 싶을때 setTween()
     /// 이 기능은 SetTweenPosition 거의 같다 정확히 말해서 Scale으로 바꾸면 SetTweenPosition기능이 된다.
     /// </summary>
-    public static void SetTweenScale(GameObject Obj, Vector3 StartScale, Vector3 EndScale, GameObject ReseverObj, float fDuration, string strFinished)
+    public static void SetTweenScale(GameObject Obj, Vector3 StartScale, Vector3 EndScale, GameObject ReceiverObj, float fDuration, string strFinished)
     {
-        SetTweenDetailScale(Obj, StartScale, EndScale, 0f, UITweener.Method.Linear, ReseverObj, UITweener.Style.Once, fDuration, strFinished);
+        SetTweenDetailScale(Obj, StartScale, EndScale, 0f, UITweener.Method.Linear, ReceiverObj, UITweener.Style.Once, fDuration, strFinished);
     }
 
     /// <summary>
     /// 이 기능은 SetTweenPosition 거의 같다 정확히 말해서 Scale으로 바꾸면 SetTweenPosition기능이 된다.
     /// fDelay라는 타이밍이 생긴 것이 대한 차이점만있다.
     /// </summary>
-    public static void SetTweenScale(GameObject Obj, Vector3 StartScale, Vector3 EndScale, GameObject ReseverObj, float fDuration, float fDelay, string strFinished)
+    public static void SetTweenScale(GameObject Obj, Vector3 StartScale, Vector3 EndScale, GameObject ReceiverObj, float fDuration, float fDelay, string strFinished)
     {
-        SetTweenDetailScale(Obj, StartScale, EndScale, fDelay, UITweener.Method.Linear, ReseverObj, UITweener.Style.Once, fDuration, strFinished);
+        SetTweenDetailScale(Obj, StartScale, EndScale, fDelay, UITweener.Method.Linear, ReceiverObj, UITweener.Style.Once, fDuration, strFinished);
     }
 
     /// <summary>

@@ -14,7 +14,7 @@ public class WorldMapScene : GameScene {
 	/// <summary>
 	/// Holds the last state given to ChangeState.
 	/// </summary>
-	private ESTATE m_LogoState;
+	private ESTATE m_WorldMapState;
 	
 	
 	public WorldMapScene()
@@ -62,7 +62,7 @@ public class WorldMapScene : GameScene {
 				break;
 		}
 		
-		m_LogoState = eState;
+		m_WorldMapState = eState;
 	}
 	private void CloseScene()
 	{

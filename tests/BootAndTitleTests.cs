@@ -41,7 +41,7 @@ public class BootAndTitleTests : GameTest
 		Assert.Equal(2, Player.nFinalStage);
 		Assert.Equal(4, Player.MapInfo[0].PlayCount);
 		Assert.Equal(40, Player.MapInfo[0].HitCount);
-		Assert.Equal(0, Player.MapInfo[0].MinHitCunt);
+		Assert.Equal(0, Player.MapInfo[0].MinHitCount);
 		Assert.Equal(0, Player.MapInfo[2].PlayCount);
 	}
 
